@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Picture_Menu : MonoBehaviour
+{
+    public Text BoastText, CloseText, SaveText;
+}
