@@ -81,6 +81,13 @@ public class MenuTests : GameTest
         HitPlanesUntil(() => reward.gameObject.activeSelf);
         Assert.True(reward.ReviewAskText.gameObject.activeSelf);
         Assert.False(reward.CoinAskText.gameObject.activeSelf);
+        reward.Reward_Menu_Close();
+
+        // with both to offer, either question comes
+        Advertisement.ready = true;
+        HitPlanesUntil(() => reward.gameObject.activeSelf && reward.ReviewAskText.gameObject.activeSelf);
+        reward.Reward_Menu_Close();
+        HitPlanesUntil(() => reward.gameObject.activeSelf && reward.CoinAskText.gameObject.activeSelf);
     }
 
     [Fact]
