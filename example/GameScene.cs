@@ -76,7 +76,7 @@ public static class GameScene
             GameObject car = Prefab("Car_" + level, typeof(FishMove), typeof(BoxCollider));
             car.GetComponent<BoxCollider>().size = new Vector3(2f, 1.5f, 4f);
             fishObject.LevelFishPrefab_List.Add(car);
-            fishObject.FishEachCoinValue_List.Add((int)(2 * Math.Pow(1.25, level)));
+            fishObject.FishEachCoinValue_List.Add((int)(5 * Math.Pow(1.2, level)));
         }
         fishObject.PathObjectList_00 = Track(fishObject, 12, 50f, 17f);
         fishObject.PathObjectList_01 = Track(fishObject, 16, 60f, 20f);

@@ -6,15 +6,21 @@ public class CarTests : GameTest
     [Fact]
     public void MakeCar_SpendsAnEggAndPutsACarOfTheEggLevelsOnTheTrack()
     {
+        GameScene.Press("FishObject.InsertNewEgg", null);
+        Assert.Single(Cars());
+        Assert.Equal(0, Cars()[0].fishLevel);
+        Assert.Equal("5/6", fishObject.EggCountTxt.text);
+        Assert.Equal("1 / 6", fishObject.FishCountTxt.text);
+        Assert.True(fishObject.CreateEggPushImg.activeSelf);
+
+        // between the lowest and the highest level, never the same twice running
         Data.eggToFishLevel_Down = 2;
         Data.eggToFishLevel_Up = 4;
         GameScene.Press("FishObject.InsertNewEgg", null);
-
-        Assert.Single(Cars());
-        Assert.InRange(Cars()[0].fishLevel, 2, 4);
-        Assert.Equal("5/6", fishObject.EggCountTxt.text);
-        Assert.Equal("1 / 6", fishObject.FishCountTxt.text);
-        Assert.False(fishObject.CreateEggPushImg.activeSelf);
+        GameScene.Press("FishObject.InsertNewEgg", null);
+        Assert.InRange(Cars()[1].fishLevel, 2, 4);
+        Assert.InRange(Cars()[2].fishLevel, 2, 4);
+        Assert.NotEqual(Cars()[1].fishLevel, Cars()[2].fishLevel);
     }
 
     [Fact]
@@ -29,6 +35,7 @@ public class CarTests : GameTest
         Data.fishCoin = 200;
         GameScene.Press("FishObject.InsertNewEgg", null);
         Assert.Equal(6, Cars().Count);
+        Assert.False(fishObject.CreateEggPushImg.activeSelf);
         Assert.False(Get<DisplayTextPanel>().ActiveStateGet());
 
         // the "track is full" message while the limit is under 7 and coins over 200

@@ -160,7 +160,7 @@ public class LaboratoryTests : GameTest
         Assert.True(Disabled(laboratory.FishCoin_Double));
 
         GameScene.Press("Laboratory_Menu.FishCoin_Reward_OnClick", null);
-        Assert.Equal(1000, Data.fishCoin);
+        Assert.Equal((long)fishObject.MovieRewardCoin_Value_Get(false), Data.fishCoin);
         Assert.True(fishObject.FishCoin_Reward_CoolTime_Progress.gameObject.activeSelf);
         Assert.True(Disabled(laboratory.FishCoin_Reward));
 

@@ -97,14 +97,15 @@ public class MenuTests : GameTest
         reward.Reward_SetActive(true);
         GameScene.Press("Reward_Menu.CoinRewardYesBtn_OnClick", null);
 
-        Assert.Equal((long)fishObject.MovieRewardCoin_Value_Get(true), Data.fishCoin);
-        Assert.Equal("1000", fishObject.FishCoinTextUIList[0].text);
+        long coins = (long)fishObject.MovieRewardCoin_Value_Get(true);
+        Assert.Equal(coins, Data.fishCoin);
+        Assert.Equal(coins.ToString(), fishObject.FishCoinTextUIList[0].text);
         Assert.False(reward.gameObject.activeSelf);
 
         Advertisement.result = ShowResult.Skipped;
         reward.Reward_SetActive(true);
         GameScene.Press("Reward_Menu.CoinRewardYesBtn_OnClick", null);
-        Assert.Equal(1000, Data.fishCoin);
+        Assert.Equal(coins, Data.fishCoin);
     }
 
     [Fact]
