@@ -151,7 +151,7 @@ public static class GameScene
                     // a text or image goes under its button ("UpgradeBtnText" under "UpgradeBtn", "FirstClickText" under "FirstClickTextBtn")
                     FieldInfo button = fields.FirstOrDefault(f => f.Name.EndsWith("Btn") && f != field && (field.Name.StartsWith(f.Name) || f.Name == field.Name + "Btn"));
                     object parent = button != null ? button.GetValue(owner) : owner;
-                    GameObject child = Child(parent as Component ?? ((GameObject)parent).transform, owner.GetType().Name + "." + field.Name);
+                    GameObject child = Child(parent as Component ?? ((GameObject)parent).transform, owner.gameObject.name + "." + field.Name);
                     if (field.FieldType == typeof(GameObject))
                     {
                         field.SetValue(owner, child);
@@ -168,8 +168,7 @@ public static class GameScene
             }
         }
 
-        MainCamera mainCamera = Get<MainCamera>();
-        mainCamera.mainCamera.tag = "MainCamera";
+        Get<MainCamera>().mainCamera.tag = "MainCamera";
         fishObject.FishCoinDoubleProgress.transform.parent = fishObject.FishCoinDouble_Img.transform;
         fishObject.FishCoinDouble_Img.SetActive(false);
         fishObject.FishCoin_Double_CoolTime_Progress.gameObject.SetActive(false);
