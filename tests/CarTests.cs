@@ -122,19 +122,20 @@ public class CarTests : GameTest
     }
 
     [Fact]
-    public void CarShop_WhileOpen_ANewCarRefreshesLevelsAndLocks()
+    public void CarShop_OpensWithTheTopLevelUnlocked_AndANewCarRefreshesIt()
     {
         MyFish_3Item firstRow = Get<FishShop_Menu>().MyFish_3ItemList[0];
-        GameScene.Press("FishObject.InsertNewEgg", null);
-        Assert.Equal(string.Empty, firstRow.LevelTxt_1.text);
-
-        GameScene.Press("FishShop_Menu.SetActive", "true");
         Data.fishLevel = 1;
-        GameScene.Press("FishObject.InsertNewEgg", null);
+        GameScene.Press("FishShop_Menu.FishShopMenuActive", null);
+        Assert.True(Get<FishShop_Menu>().ActiveStateGet());
         Assert.Equal("1", firstRow.LevelTxt_1.text);
         Assert.Equal("88", Get<FishShop_Menu>().MyFish_3ItemList[29].LevelTxt_1.text);
         Assert.False(firstRow.LockImg_1.gameObject.activeSelf);
         Assert.True(firstRow.LockImg_2.gameObject.activeSelf);
+
+        Data.fishLevel = 2;
+        GameScene.Press("FishObject.InsertNewEgg", null);
+        Assert.False(firstRow.LockImg_2.gameObject.activeSelf);
     }
 
     [Fact]

@@ -189,7 +189,7 @@ public class MenuTests : GameTest
     [Fact]
     public void BackKey_ClosesTheCarShop_AndFinishNoCloses_AndRecommendsOpenTheirPages()
     {
-        GameScene.Press("FishShop_Menu.SetActive", "true");
+        GameScene.Press("FishShop_Menu.FishShopMenuActive", null);
         GameScene.Back();
         Assert.False(Get<FishShop_Menu>().ActiveStateGet());
         Assert.False(Get<Finish_Menu>().ActiveStateGet());

@@ -25,6 +25,14 @@ public class FishShop_Menu : MonoBehaviour
         }
     }
 
+    //상점 버튼: 레벨 표시를 채운 뒤 열기
+    public void FishShopMenuActive()
+    {
+        FishLevelCount_Set();
+
+        this.gameObject.SetActive(true);
+    }
+
     public bool ActiveStateGet()
     {
         return gameObject.activeSelf;
