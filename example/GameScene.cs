@@ -185,12 +185,7 @@ public static class GameScene
         string[] names = target.Split('.');
         object receiver = scene[sceneTypes.First(type => type.Name == names[0])];
         int argumentCount = argument == null ? 0 : 1;
-        MethodInfo method = receiver.GetType().GetMethods().FirstOrDefault(m => m.Name == names[1] && m.GetParameters().Length == argumentCount);
-        if (method == null)
-        {
-            receiver = ((Component)receiver).gameObject;
-            method = typeof(GameObject).GetMethods().First(m => m.Name == names[1] && m.GetParameters().Length == argumentCount);
-        }
+        MethodInfo method = receiver.GetType().GetMethods().First(m => m.Name == names[1] && m.GetParameters().Length == argumentCount);
         object[] arguments = new object[argumentCount];
         if (argument != null)
         {
