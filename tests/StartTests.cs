@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -40,6 +41,13 @@ public class StartTests : GameTest
         Assert.Equal("3 / 9", fishObject.FishCountTxt.text);
         Assert.Equal("5", fishObject.OneAuto_Text.text);
         Assert.Equal("12", fishObject.FishCoinTextUIList[1].text);
+
+        // a save cut short, with a blank line: the start takes what it holds and start values for the rest
+        File.WriteAllText(Path.Combine(Application.persistentDataPath, "GameData.txt"), "fishCoin=77\n\nfishLevelList=0\nfishcountLimit=");
+        StartGame();
+        Assert.Equal(77, Data.fishCoin);
+        Assert.Equal(6, Data.fishcountLimit);
+        Assert.Equal(new[] { 0 }, Cars().ConvertAll(car => car.fishLevel));
     }
 
     [Fact]

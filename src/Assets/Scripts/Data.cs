@@ -62,7 +62,10 @@ public class Data : MonoBehaviour
             foreach (string line in File.ReadAllLines(SaveFilePath()))
             {
                 string[] keyValue = line.Split('=');
-                savedValues[keyValue[0]] = keyValue[1];
+                if (keyValue.Length == 2 && keyValue[1].Length > 0)
+                {
+                    savedValues[keyValue[0]] = keyValue[1];
+                }
             }
         }
 
