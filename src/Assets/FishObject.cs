@@ -322,9 +322,9 @@ public class FishObject : MonoBehaviour
             insertFishRotation = Quaternion.Euler(Random.Range(-20f, 20f), 180f, 0f);
         }
 
-        if (Data.eggToFishLevel_Up > 75)
+        if (Data.eggToFishLevel_Up > 88)
         {
-            Data.eggToFishLevel_Up = 75;
+            Data.eggToFishLevel_Up = 88;
         }
 
         if (Data.eggToFishLevel_Down == Data.eggToFishLevel_Up)
