@@ -5,6 +5,7 @@
 //   wait N                         N seconds of frames
 //   print                          the screen
 using System;
+using System.Globalization;
 using UnityEngine;
 
 public static class Program
@@ -36,14 +37,14 @@ public static class Program
                     }
                     else
                     {
-                        GameScene.Tap(float.Parse(words[1]), float.Parse(words[2]));
+                        GameScene.Tap(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture));
                     }
                     break;
                 case "back":
                     GameScene.Back();
                     break;
                 case "wait":
-                    GameScene.Wait(float.Parse(words[1]));
+                    GameScene.Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
                     break;
                 case "print":
                     Console.Write(GameScene.Screen());
