@@ -130,8 +130,8 @@ public class FishObject : MonoBehaviour
     //오토 체크 배열 만들기
     int[] OneAutoCheckList_00 = new int[88];
     int[] OneAutoCheckList_01 = new int[88];
-    int int_00;
-    int int_01;
+    int mainFish_Index;
+    int subFish_Index;
 
     //럭키아이템
     private float luckItemInsertLeftTime_up = 2f * 60f;
@@ -898,7 +898,7 @@ public class FishObject : MonoBehaviour
 
         //-------------------위에서 처리 못햇다면, 새로 처리해야함.----//
         //돌아다니는 물고기들 레벨/상태 받기
-        for (int i = 0; i < 88; i++)
+        for (int i = 0; i < OneAutoCheckList_00.Length; i++)
         {
             OneAutoCheckList_00[i] = -1;
             OneAutoCheckList_01[i] = -1;
@@ -912,7 +912,7 @@ public class FishObject : MonoBehaviour
                 {
                     if (LevelFishMove_List[i].matchFish == null)
                     {
-                        if (fishlevel_temp < 88)
+                        if (fishlevel_temp < OneAutoCheckList_00.Length)
                         { //오류줄이기
                             if (OneAutoCheckList_01[fishlevel_temp] == -1) //이미 여기 값이 있으면? 패스
                             {
@@ -938,36 +938,36 @@ public class FishObject : MonoBehaviour
         {
             if (OneAutoCheckList_01[i] != -1)
             {
-                int_00 = OneAutoCheckList_00[i];
-                int_01 = OneAutoCheckList_01[i];
+                mainFish_Index = OneAutoCheckList_00[i];
+                subFish_Index = OneAutoCheckList_01[i];
                 Sound_Control.OneAutoCommand_Play();
                 //JUMP
                 {
                     //----Main-----//
-                    if (LevelFishMove_List[int_00].BubbleObject != null)
+                    if (LevelFishMove_List[mainFish_Index].BubbleObject != null)
                     {
-                        LevelFishMove_List[int_00].BubbleObjectRemove();
+                        LevelFishMove_List[mainFish_Index].BubbleObjectRemove();
                     }
-                    LevelFishMove_List[int_00].BubbleObjectSet(CatchedRoundInstanceGet(), true);
+                    LevelFishMove_List[mainFish_Index].BubbleObjectSet(CatchedRoundInstanceGet(), true);
                     //--Sub---//
-                    if (LevelFishMove_List[int_01].BubbleObject != null)
+                    if (LevelFishMove_List[subFish_Index].BubbleObject != null)
                     {
-                        LevelFishMove_List[int_01].BubbleObjectRemove();
+                        LevelFishMove_List[subFish_Index].BubbleObjectRemove();
                     }
-                    LevelFishMove_List[int_01].BubbleObjectSet(CatchedRoundInstanceGet(), true);
+                    LevelFishMove_List[subFish_Index].BubbleObjectSet(CatchedRoundInstanceGet(), true);
 
                     //-- Main  I- Sub----//
-                    LevelFishMove_List[int_00].matchFish = LevelFish_List[int_01];
-                    LevelFishMove_List[int_00].matchFishFishMove = LevelFishMove_List[int_01];
-                    LevelFishMove_List[int_00].matchFishMain = true;
-                    LevelFishMove_List[int_00].tomatchCarCloseTime = 0f;
-                    LevelFishMove_List[int_00].matchFishJump_Set();
+                    LevelFishMove_List[mainFish_Index].matchFish = LevelFish_List[subFish_Index];
+                    LevelFishMove_List[mainFish_Index].matchFishFishMove = LevelFishMove_List[subFish_Index];
+                    LevelFishMove_List[mainFish_Index].matchFishMain = true;
+                    LevelFishMove_List[mainFish_Index].tomatchCarCloseTime = 0f;
+                    LevelFishMove_List[mainFish_Index].matchFishJump_Set();
 
                     //---Sub I- Main---//
-                    LevelFishMove_List[int_01].matchFish = LevelFish_List[int_00];
-                    LevelFishMove_List[int_01].matchFishFishMove = LevelFishMove_List[int_00];
-                    LevelFishMove_List[int_01].matchFishMain = false;
-                    LevelFishMove_List[int_01].matchFishJump_Set();
+                    LevelFishMove_List[subFish_Index].matchFish = LevelFish_List[mainFish_Index];
+                    LevelFishMove_List[subFish_Index].matchFishFishMove = LevelFishMove_List[mainFish_Index];
+                    LevelFishMove_List[subFish_Index].matchFishMain = false;
+                    LevelFishMove_List[subFish_Index].matchFishJump_Set();
 
                     //-------------//
                     Data.OneAuto_Count--;
