@@ -141,7 +141,7 @@ public class FishObject : MonoBehaviour
     void Start()
     {
         FishCountTxt.text = Data.fishCountNow.ToString() + " / " + Data.fishcountLimit.ToString();
-        FishCountProgress.fillAmount = (float)Data.fishCountNow / (float)Data.fishcountLimit;
+        FishCountProgress.fillAmount = (float)Data.fishCountNow / Data.fishcountLimit;
 
         FishCoinUI_Set();
     }
@@ -163,7 +163,7 @@ public class FishObject : MonoBehaviour
     {
         MovieRewardCoin_Level = Data.eggToFishLevel_Down + (int)((Data.eggToFishLevel_Up - Data.eggToFishLevel_Down) / 2f);
         //중급레벨의 회당 코인 * 보유한계 * (60초/1회 생성시간)
-        MovieRewardCoin_Value = (float)FishEachCoinValue_List[MovieRewardCoin_Level] * (float)Data.fishcountLimit * (60f / Data.fishCoinCreateTime);
+        MovieRewardCoin_Value = (float)FishEachCoinValue_List[MovieRewardCoin_Level] * Data.fishcountLimit * (60f / Data.fishCoinCreateTime);
 
         if (FromView)
         {
@@ -530,12 +530,9 @@ public class FishObject : MonoBehaviour
             {
                 FishCoinBubble_List[i].transform.position = FishCoinBubblePosition;
 
-                TextMesh TextMeshClass = FishCoinBubbleClass_List[i].ValueText;
-
-                string FishCoinValueString;
-                FishCoinValueString = "+" + FishCoinValue.ToString();
+                string FishCoinValueString = "+" + FishCoinValue.ToString();
                 FishCoinBubbleClass_List[i].ValueBackText.text = FishCoinValueString;
-                TextMeshClass.text = FishCoinValueString;
+                FishCoinBubbleClass_List[i].ValueText.text = FishCoinValueString;
                 FishCoinBubble_List[i].SetActive(true);
 
                 return;
@@ -548,12 +545,9 @@ public class FishObject : MonoBehaviour
 
         //------------------//
 
-        TextMesh TextMeshClass2 = FishCoinBubbleClass.ValueText;
-
-        string FishCoinValueString2;
-        FishCoinValueString2 = "+" + FishCoinValue.ToString();
+        string FishCoinValueString2 = "+" + FishCoinValue.ToString();
         FishCoinBubbleClass.ValueBackText.text = FishCoinValueString2;
-        TextMeshClass2.text = FishCoinValueString2;
+        FishCoinBubbleClass.ValueText.text = FishCoinValueString2;
 
         FishCoinBubble_List.Add(FishCoinBubbleInstantiate);
         FishCoinBubbleClass_List.Add(FishCoinBubbleClass);
@@ -710,7 +704,7 @@ public class FishObject : MonoBehaviour
 
         Data.fishCountNow = FishCount;
         FishCountTxt.text = Data.fishCountNow.ToString() + " / " + Data.fishcountLimit.ToString();
-        FishCountProgress.fillAmount = (float)Data.fishCountNow / (float)Data.fishcountLimit;
+        FishCountProgress.fillAmount = (float)Data.fishCountNow / Data.fishcountLimit;
 
         //FishCreateControl
         if (Data.fishLevel < 3 && Data.fishCountNow < Data.fishcountLimit)
@@ -793,7 +787,7 @@ public class FishObject : MonoBehaviour
                 Data.OneAuto_Left_Count = 1;
             }
 
-            OneAutoFrontImg.fillAmount = (float)Data.OneAuto_Left_Count / 10f;
+            OneAutoFrontImg.fillAmount = Data.OneAuto_Left_Count / 10f;
         }
 
         if (Data.OneAuto_Count >= 99)

@@ -45,13 +45,13 @@ public class Laboratory_Menu : MonoBehaviour
         // 금액 표시
         if (CoinValue_float < 10000)
         {
-            LaboratoryItem.UpgradeBtnValueImg.GetComponent<Image>().sprite = UI_Control.Coin5Img;
+            LaboratoryItem.UpgradeBtnValueImg.sprite = UI_Control.Coin5Img;
             CoinValue_int = (int)CoinValue_float;
             LaboratoryItem.UpgradeBtnValueText.text = CoinValue_int.ToString();
         }
         else
         {
-            LaboratoryItem.UpgradeBtnValueImg.GetComponent<Image>().sprite = UI_Control.Gem5Img;
+            LaboratoryItem.UpgradeBtnValueImg.sprite = UI_Control.Gem5Img;
             CoinValue_int = Mathf.RoundToInt(CoinValue_float / 10000f);
             LaboratoryItem.UpgradeBtnValueText.text = CoinValue_int.ToString();
             CoinValue_int *= 10000;
@@ -100,13 +100,13 @@ public class Laboratory_Menu : MonoBehaviour
 
         if (CoinValue_float < 10000)
         {
-            FishCoin_Reward.UpgradeBtnValueImg.GetComponent<Image>().sprite = UI_Control.Coin5Img;
+            FishCoin_Reward.UpgradeBtnValueImg.sprite = UI_Control.Coin5Img;
             CoinValue_int = (int)CoinValue_float;
             FishCoin_Reward.UpgradeBtnValueText.text = "+ " + CoinValue_int.ToString();
         }
         else
         {
-            FishCoin_Reward.UpgradeBtnValueImg.GetComponent<Image>().sprite = UI_Control.Gem5Img;
+            FishCoin_Reward.UpgradeBtnValueImg.sprite = UI_Control.Gem5Img;
             CoinValue_int = Mathf.RoundToInt(CoinValue_float / 10000f);
             FishCoin_Reward.UpgradeBtnValueText.text = "+ " + CoinValue_int.ToString();
             CoinValue_int *= 10000;

@@ -19,9 +19,7 @@ public class Localizing : MonoBehaviour
 
     public void LanguageSet()
     {
-        SystemLanguage sl = Application.systemLanguage;
-
-        LanguageSetByCode(sl);
+        LanguageSetByCode(Application.systemLanguage);
     }
 
     public void LanguageSetByCode(SystemLanguage systemLanguage)

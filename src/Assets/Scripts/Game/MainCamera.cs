@@ -67,7 +67,7 @@ public class MainCamera : MonoBehaviour
             int dpiRatio = Mathf.RoundToInt(Screen.dpi / 160f);
 
             AdSmartBannerHeight_pixel = 50 * dpiRatio;
-            AdSmartBannerHeight_rate = (float)AdSmartBannerHeight_pixel / (float)Screen.height;
+            AdSmartBannerHeight_rate = (float)AdSmartBannerHeight_pixel / Screen.height;
 
         }        
     }
