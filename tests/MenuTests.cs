@@ -17,7 +17,7 @@ public class MenuTests : GameTest
     {
         for (int i = 0; i < 100 && !outcome(); i++)
         {
-            Get<LuckyItem>().InseartLuckyItem();
+            Get<LuckyItem>().InsertLuckyItem();
             TapPlane();
             TapPlane();
             TapPlane();
@@ -50,7 +50,7 @@ public class MenuTests : GameTest
     public void LuckyPlane_LeavesAfterFifteenSeconds_AndNeverComesInFullScreen()
     {
         LuckyItem plane = Get<LuckyItem>();
-        plane.InseartLuckyItem();
+        plane.InsertLuckyItem();
         GameScene.Wait(14.9f);
         Assert.True(plane.gameObject.activeSelf);
         GameScene.Wait(40f);

@@ -100,7 +100,7 @@ public class FishObject : MonoBehaviour
     private float eggLeftTime;
 
     //공용
-    float updataTime;
+    float deltaTime;
 
     //데이터자동저장
     private float dataSaveLeftTime = 60f;
@@ -577,10 +577,10 @@ public class FishObject : MonoBehaviour
     void Update()
     {
         //공용변수
-        updataTime = Time.smoothDeltaTime;
+        deltaTime = Time.smoothDeltaTime;
 
         //데이터 자동저장시 타임
-        dataSaveLeftTime -= updataTime;
+        dataSaveLeftTime -= deltaTime;
         if (dataSaveLeftTime < 0f)
         {
             DataControl.DataSaveCheckAndCommand();
@@ -590,7 +590,7 @@ public class FishObject : MonoBehaviour
         // 원클릭 짝매칭 시간설정------------------------------------------//
         if (Data.OneAuto_Count < 99)
         {
-            OneAutoTime_LeftTime += updataTime;
+            OneAutoTime_LeftTime += deltaTime;
             if (OneAutoTime_LeftTime > Data.AutoCreateTime)
             {
                 OneAutoTime_LeftTime = 0f;
@@ -607,7 +607,7 @@ public class FishObject : MonoBehaviour
         //코인 더블--------------------------------//
         if (Data.FishCoin_Double)
         {
-            FishCoin_Double_LeftTime -= updataTime;
+            FishCoin_Double_LeftTime -= deltaTime;
             if (FishCoin_Double_LeftTime < 0f)
             {
                 Data.FishCoin_Double = false;
@@ -629,7 +629,7 @@ public class FishObject : MonoBehaviour
         //코인 보상 쿨타임-------------------------//
         if (Data.FishCoin_Reward_CoolTime)
         {
-            FishCoin_Reward_CoolTime_LeftTime -= updataTime;
+            FishCoin_Reward_CoolTime_LeftTime -= deltaTime;
 
             if (FishCoin_Reward_CoolTime_LeftTime < 0f)
             {
@@ -646,7 +646,7 @@ public class FishObject : MonoBehaviour
         }
 
         //럭키아이템----------------------//
-        luckItemInsertLeftTime -= updataTime;
+        luckItemInsertLeftTime -= deltaTime;
         if (luckItemInsertLeftTime < 0f)
         {
             luckItemInsertLeftTime = Random.Range(luckItemInsertLeftTime_down, luckItemInsertLeftTime_up);
@@ -655,12 +655,12 @@ public class FishObject : MonoBehaviour
             if (!Data.FullSizeScreen)
             {
                 Sound_Control.LuckItemAppear_Play();
-                LuckyItem.InseartLuckyItem();
+                LuckyItem.InsertLuckyItem();
             }
         }
 
         //알 시간차 생성------------------------//
-        eggLeftTime += updataTime;
+        eggLeftTime += deltaTime;
         if (Data.eggCountNow >= Data.eggcountLimit)
         {
             //계란 보유 최대 수량이 되면 시간 0 및 이미지 풀 유지

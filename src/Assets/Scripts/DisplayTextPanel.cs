@@ -6,13 +6,13 @@ public class DisplayTextPanel : MonoBehaviour
     public Button FirstClickTextBtn, AquariumFishFullTextBtn, CreateBaseFishTextBtn, ViewSizeTextBtn, FinalLevelTextBtn, LevelUpTextBtn;
     public Text FirstClickText, AquariumFishFullText, CreateBaseFishText, ViewSizeText, FinalLevelText, LevelUpText;
     Animation popupAni;
-    float disAppealLeftTime = 5.0f;
+    float disappearLeftTime = 5.0f;
 
     public void DisplayTextPanelActive( int index )
     {
         if (index == 0)
         {
-            disAppealLeftTime = 10.0f;
+            disappearLeftTime = 10.0f;
             FirstClickTextBtn.gameObject.SetActive(true);
             AquariumFishFullTextBtn.gameObject.SetActive(false);
             CreateBaseFishTextBtn.gameObject.SetActive(false);
@@ -22,7 +22,7 @@ public class DisplayTextPanel : MonoBehaviour
         }
         else if (index == 1)
         {
-            disAppealLeftTime = 3.0f;
+            disappearLeftTime = 3.0f;
             FirstClickTextBtn.gameObject.SetActive(false);
             AquariumFishFullTextBtn.gameObject.SetActive(true);
             CreateBaseFishTextBtn.gameObject.SetActive(false);
@@ -32,7 +32,7 @@ public class DisplayTextPanel : MonoBehaviour
         }
         else if (index == 2)
         {
-            disAppealLeftTime = 10.0f;
+            disappearLeftTime = 10.0f;
             FirstClickTextBtn.gameObject.SetActive(false);
             AquariumFishFullTextBtn.gameObject.SetActive(false);
             CreateBaseFishTextBtn.gameObject.SetActive(true);
@@ -42,7 +42,7 @@ public class DisplayTextPanel : MonoBehaviour
         }
         else if (index == 3)
         {
-            disAppealLeftTime = 5.0f;
+            disappearLeftTime = 5.0f;
             FirstClickTextBtn.gameObject.SetActive(false);
             AquariumFishFullTextBtn.gameObject.SetActive(false);
             CreateBaseFishTextBtn.gameObject.SetActive(false);
@@ -52,7 +52,7 @@ public class DisplayTextPanel : MonoBehaviour
         }
         else if (index == 4)
         {
-            disAppealLeftTime = 300.0f;
+            disappearLeftTime = 300.0f;
             FirstClickTextBtn.gameObject.SetActive(false);
             AquariumFishFullTextBtn.gameObject.SetActive(false);
             CreateBaseFishTextBtn.gameObject.SetActive(false);
@@ -62,7 +62,7 @@ public class DisplayTextPanel : MonoBehaviour
         }
         else if (index == 5)
         {
-            disAppealLeftTime = 300.0f;
+            disappearLeftTime = 300.0f;
             FirstClickTextBtn.gameObject.SetActive(false);
             AquariumFishFullTextBtn.gameObject.SetActive(false);
             CreateBaseFishTextBtn.gameObject.SetActive(false);
@@ -96,9 +96,9 @@ public class DisplayTextPanel : MonoBehaviour
 
     private void Update()
     {
-        disAppealLeftTime -= Time.smoothDeltaTime;
+        disappearLeftTime -= Time.smoothDeltaTime;
 
-        if(disAppealLeftTime < 0.0f)
+        if(disappearLeftTime < 0.0f)
         {
             DisplayTextPanel_Close();
         }

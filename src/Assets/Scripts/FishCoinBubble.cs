@@ -3,16 +3,16 @@ using UnityEngine;
 public class FishCoinBubble : MonoBehaviour
 {
     public TextMesh ValueText, ValueBackText;
-    float updataLeftTime, leftTime_CoinAppear = 1.0f;
+    float deltaTime, leftTime_CoinAppear = 1.0f;
     Vector3 coinVector = new Vector3(0.0f, 1.2f, 0.0f);
     
     private void Update()
     {
-        updataLeftTime = Time.smoothDeltaTime;
+        deltaTime = Time.smoothDeltaTime;
 
-        leftTime_CoinAppear -= updataLeftTime;
+        leftTime_CoinAppear -= deltaTime;
 
-        transform.position += coinVector * updataLeftTime;
+        transform.position += coinVector * deltaTime;
 
         if (leftTime_CoinAppear < 0.0f)
         {

@@ -5,7 +5,7 @@ public class FishMove : MonoBehaviour {
     public ParticleSystem AppearPartic;
     public int fishLevel;
     public int fishEachCoinValue = 2;
-    float updataLeftTime;
+    float deltaTime;
     Quaternion fishRotation;
     public GameObject matchFish;
     public FishMove  matchFishFishMove;
@@ -38,7 +38,7 @@ public class FishMove : MonoBehaviour {
     float matchFishJump_Gravity, matchFishJump_accell = 6.0f, matchFishJump_Value;
     float DistanceGapToBeforeCar;
     public bool breakCar, matchFishJumpCheck, SkyCheck;
-    float TweCarsLength;
+    float TwoCarsLength;
     int BeforeCarPathPoint_Index;
 
     public void BubbleObjectSet(GameObject BubbleObjectT, bool oneAutoCheck_T = false)
@@ -81,8 +81,8 @@ public class FishMove : MonoBehaviour {
 
     private void Update()
     {
-        updataLeftTime = Time.smoothDeltaTime;
-        fishCoinCreateLeftTime -= updataLeftTime;
+        deltaTime = Time.smoothDeltaTime;
+        fishCoinCreateLeftTime -= deltaTime;
         
         if (fishCoinCreateLeftTime < 0.0f)
         {
@@ -98,7 +98,7 @@ public class FishMove : MonoBehaviour {
 
             if( toPathPointDistance < 6.0f )
             {
-                toPathPointCloseTime += updataLeftTime;
+                toPathPointCloseTime += deltaTime;
             }
 
             if (toPathPointDistance < 2.0f || toPathPointCloseTime > 1.5f)
@@ -128,11 +128,11 @@ public class FishMove : MonoBehaviour {
                         }
 
                         DistanceGapToBeforeCar = Vector3.Distance(transform.position, FishObject.LevelFish_List[i].transform.position);
-                        TweCarsLength = FishObject.LevelFishMove_List[i].MyBoxColliderSize_Half_Z + MyBoxColliderSize_Half_Z;
+                        TwoCarsLength = FishObject.LevelFishMove_List[i].MyBoxColliderSize_Half_Z + MyBoxColliderSize_Half_Z;
 
-                        if (DistanceGapToBeforeCar -3.0f < TweCarsLength)
+                        if (DistanceGapToBeforeCar -3.0f < TwoCarsLength)
                         {
-                            if( DistanceGapToBeforeCar -0.5f < TweCarsLength )
+                            if( DistanceGapToBeforeCar -0.5f < TwoCarsLength )
                             {
                                 Speed = 3.0f;
                                 SpeedNow = 3.0f;
@@ -155,18 +155,18 @@ public class FishMove : MonoBehaviour {
 
             if (breakCar)
             {
-                SpeedNow = SpeedNow + (Speed - SpeedNow) * updataLeftTime * 5.0f;
+                SpeedNow = SpeedNow + (Speed - SpeedNow) * deltaTime * 5.0f;
             }
             else
             {
-                SpeedNow = SpeedNow + (Speed - SpeedNow) * updataLeftTime * 9.0f;
+                SpeedNow = SpeedNow + (Speed - SpeedNow) * deltaTime * 9.0f;
             }
             fishDirection = PathPoint - transform.position;
-            fishRotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(fishDirection), updataLeftTime * SpeedNow * 0.25f);
+            fishRotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(fishDirection), deltaTime * SpeedNow * 0.25f);
             transform.rotation = fishRotation;
 
             moveVector3 = transform.forward;
-            moveVector3 *= SpeedNow * updataLeftTime;
+            moveVector3 *= SpeedNow * deltaTime;
 
             transform.position += moveVector3;
         }
@@ -174,14 +174,14 @@ public class FishMove : MonoBehaviour {
         {
             if (matchFishMain)
             {
-                matchFishJump_Value = matchFishJump_Gravity * updataLeftTime;
+                matchFishJump_Value = matchFishJump_Gravity * deltaTime;
                 moveVector3 = transform.position;
                 moveVector3.y += matchFishJump_Value;
                 transform.position = moveVector3;
                 moveVector3 = matchFish.transform.position;
                 moveVector3.y += matchFishJump_Value;
                 matchFish.transform.position = moveVector3;
-                matchFishJump_Gravity -= matchFishJump_accell * updataLeftTime;
+                matchFishJump_Gravity -= matchFishJump_accell * deltaTime;
                 if (matchFishJump_Gravity < 2.8f)
                 {
                     matchFishJumpCheck = false;
@@ -191,16 +191,16 @@ public class FishMove : MonoBehaviour {
         }
         else
         {
-            SpeedNow = SpeedNow + (20.0f - SpeedNow) * updataLeftTime * 3.0f;
+            SpeedNow = SpeedNow + (20.0f - SpeedNow) * deltaTime * 3.0f;
             matchFishPosition.x = matchFish.transform.position.x;
             matchFishPosition.y = matchFish.transform.position.y;
             matchFishPosition.z = matchFish.transform.position.z;
             fishDirection = matchFishPosition - transform.position;
-            fishRotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(fishDirection), updataLeftTime * SpeedNow * 0.25f);
+            fishRotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(fishDirection), deltaTime * SpeedNow * 0.25f);
             transform.rotation = fishRotation;
 
             moveVector3 = transform.forward;
-            moveVector3 *= SpeedNow * updataLeftTime;
+            moveVector3 *= SpeedNow * deltaTime;
 
             transform.position += moveVector3;
 
@@ -210,7 +210,7 @@ public class FishMove : MonoBehaviour {
 
                 if (matchCarDistance < 6.0f)
                 {
-                    tomatchCarCloseTime += updataLeftTime;
+                    tomatchCarCloseTime += deltaTime;
                 }
 
                 if (matchCarDistance < 2.0f || tomatchCarCloseTime > 1.0f)
@@ -275,7 +275,7 @@ public class FishMove : MonoBehaviour {
         }
 
         //fish마다 한 마리 스피드 빨라졋다. 느려졋다 하는거.
-        speedRandomLeftTime -= updataLeftTime;
+        speedRandomLeftTime -= deltaTime;
         if ( speedRandomLeftTime < 0.0f)
         {
             Speed = Random.Range( Speed_Low, Speed_High);

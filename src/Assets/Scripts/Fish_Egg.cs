@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Fish_Egg : MonoBehaviour {
     public FishObject FishObject;
-    float updataLeftTime, leftTime_eggTofish = 2.0f;
+    float deltaTime, leftTime_eggTofish = 2.0f;
     Vector3 eggVector = new Vector3( 0.0f, -0.5f, 0.0f);
 
     public void EggSetActive_False()
@@ -13,10 +13,10 @@ public class Fish_Egg : MonoBehaviour {
 
     private void Update()
     {
-        updataLeftTime = Time.smoothDeltaTime;
-        leftTime_eggTofish -= updataLeftTime;
+        deltaTime = Time.smoothDeltaTime;
+        leftTime_eggTofish -= deltaTime;
 
-        transform.position += eggVector * updataLeftTime;
+        transform.position += eggVector * deltaTime;
         //알이 떨어지는 모션.
 
         if ( leftTime_eggTofish < 0.0f)

@@ -7,7 +7,7 @@ public class LuckItemValue : MonoBehaviour
     public TextMesh ValueText, ValueText_Back;
     int coinValue;
 
-    float updataLeftTime;
+    float deltaTime;
     float leftTime_remove = 1.2f;
 
     Vector3 zeroVector = Vector3.zero;
@@ -30,11 +30,11 @@ public class LuckItemValue : MonoBehaviour
 
     void Update()
     {
-        updataLeftTime = Time.smoothDeltaTime;
+        deltaTime = Time.smoothDeltaTime;
 
 
-        leftTime_remove -= updataLeftTime;        
-        transform.position += coinVector * updataLeftTime;
+        leftTime_remove -= deltaTime;        
+        transform.position += coinVector * deltaTime;
 
 
         if (leftTime_remove < 0)

@@ -27,7 +27,7 @@ public class LuckyItem : MonoBehaviour
     float rotateValue;
 
 
-    Vector3 lockyItemPosition = new Vector3(901, 0, 0);
+    Vector3 luckyItemPosition = new Vector3(901, 0, 0);
 
     Vector3 LuckItemValuePosition = new Vector3(903, 0, 0);
 
@@ -45,7 +45,7 @@ public class LuckyItem : MonoBehaviour
     float finalLeftTime;
 
 
-    float updataLeftTime;
+    float deltaTime;
 
     Vector3 moveVector3 = Vector3.forward;
 
@@ -178,7 +178,7 @@ public class LuckyItem : MonoBehaviour
         LuckItemValue.Insert(LuckItemValuePosition, LuckItemValue_Coin);
     }
 
-    public void InseartLuckyItem()
+    public void InsertLuckyItem()
     {
         finalCheck = false;
 
@@ -199,16 +199,16 @@ public class LuckyItem : MonoBehaviour
             }
         }
 
-        lockyItemPosition.x = Random.Range(MainCamera.CarPosition_Min.x, MainCamera.CarPosition_Max.x);
-        lockyItemPosition.y = 0;
-        lockyItemPosition.z = Random.Range(MainCamera.CarPosition_Min.z, MainCamera.CarPosition_Max.z);
+        luckyItemPosition.x = Random.Range(MainCamera.CarPosition_Min.x, MainCamera.CarPosition_Max.x);
+        luckyItemPosition.y = 0;
+        luckyItemPosition.z = Random.Range(MainCamera.CarPosition_Min.z, MainCamera.CarPosition_Max.z);
 
-        lockyItemPosition = MainCamera.CarPosition_Rotation * lockyItemPosition;
-        lockyItemPosition += MainCamera.CarPosition_Delta;
+        luckyItemPosition = MainCamera.CarPosition_Rotation * luckyItemPosition;
+        luckyItemPosition += MainCamera.CarPosition_Delta;
 
-        lockyItemPosition.y = 14;
+        luckyItemPosition.y = 14;
 
-        transform.position = lockyItemPosition;
+        transform.position = luckyItemPosition;
 
         transform.rotation = Quaternion.Euler(0, Random.Range(0f, 359f), 0);
 
@@ -265,9 +265,9 @@ public class LuckyItem : MonoBehaviour
 
     void Update()
     {
-        updataLeftTime = Time.smoothDeltaTime;
+        deltaTime = Time.smoothDeltaTime;
 
-        finalLeftTime -= updataLeftTime;
+        finalLeftTime -= deltaTime;
         if (finalCheck == false)
         {
             if (finalLeftTime < 0)
@@ -276,13 +276,13 @@ public class LuckyItem : MonoBehaviour
             }
         }
 
-        airPlane_Prop1Blur_List[airPlane_index].transform.Rotate(1000 * updataLeftTime, 0, 0);
+        airPlane_Prop1Blur_List[airPlane_index].transform.Rotate(1000 * deltaTime, 0, 0);
 
         toPathPointDistance = Vector3.Distance(transform.position, PathPoint);
 
         if (toPathPointDistance < 6f)
         {
-            toPathPointCloseTime += updataLeftTime;
+            toPathPointCloseTime += deltaTime;
         }
 
         if (toPathPointDistance < 2f || toPathPointCloseTime > 1.5f)
@@ -297,10 +297,10 @@ public class LuckyItem : MonoBehaviour
         }
 
         fishDirection = PathPoint - transform.position;
-        fishRotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(fishDirection), updataLeftTime * 2.7f);
+        fishRotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(fishDirection), deltaTime * 2.7f);
         transform.rotation = fishRotation;
 
-        moveVector3 = transform.forward * 12f * updataLeftTime;
+        moveVector3 = transform.forward * 12f * deltaTime;
         transform.position += moveVector3;
 
     }

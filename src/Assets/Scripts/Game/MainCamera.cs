@@ -36,7 +36,7 @@ public class MainCamera : MonoBehaviour
     public static float eggDownLimit = -2;
 
     public static float escapeDistanceFromHit;
-    public static float lockyItemDownLimit;
+    public static float luckyItemDownLimit;
 
     public static float viewUnit_H, viewUnit_W; //한 단위 시야 높이와 폭    
     float viewRight = 3, viewLeft = -3, viewUp = 2, viewDown = -2;
