@@ -430,7 +430,7 @@ public class FishObject : MonoBehaviour
             }
         }
 
-        AppearParticleInstance = Instantiate(appearParticle_Prefab, position, Quaternion.Euler(0f, 0f, 0f));
+        AppearParticleInstance = Instantiate(appearParticle_Prefab, position, Quaternion.identity);
         AppearParticleInstance.Play();
 
         AppearParticleList.Add(AppearParticleInstance);
@@ -502,7 +502,7 @@ public class FishObject : MonoBehaviour
             }
         }
 
-        CatchedRoundList.Add(Instantiate(catchedRound_Prefab, Vector3.zero, Quaternion.Euler(0f, 0f, 0f)));
+        CatchedRoundList.Add(Instantiate(catchedRound_Prefab, Vector3.zero, Quaternion.identity));
         return CatchedRoundList[CatchedRoundList.Count - 1];
     }
 
@@ -540,7 +540,7 @@ public class FishObject : MonoBehaviour
         }
 
         //-----------------//
-        FishCoinBubbleInstantiate = Instantiate(FishCoinBubblePrefab, FishCoinBubblePosition, Quaternion.Euler(0f, 0f, 0f));
+        FishCoinBubbleInstantiate = Instantiate(FishCoinBubblePrefab, FishCoinBubblePosition, Quaternion.identity);
         FishCoinBubbleClass = FishCoinBubbleInstantiate.GetComponent<FishCoinBubble>();
 
         //------------------//
